@@ -165,7 +165,8 @@ namespace UnityEngine
 
 		internal void RunRoutines()
 		{
-			foreach (var r in routines?.ToList() ?? new List<IEnumerator>())
+			if (routines == null) return;
+			foreach (var r in routines.ToList())
 				if (routines.Contains(r) && !(r.Current is WaitForSeconds wait && wait.due > Engine.clock)) Step(r);
 		}
 	}
