@@ -2,6 +2,7 @@
 // placeholders, as Unity would load them (nothing is drawn), runs the frames, takes typed
 // commands and the host's contacts, and prints the screen.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
@@ -9,6 +10,7 @@ public static class Play
 {
 	const float FrameLength = 0.02f;
 	static GameObject player;
+	static readonly List<GameObject> prefabs = new List<GameObject>();
 
 	static T Add<T>(string name, float x = 0, float y = 0) where T : Component, new()
 	{
@@ -28,6 +30,7 @@ public static class Play
 	{
 		var go = new GameObject(name) { tag = tag };
 		Resources.Register(name, go);
+		prefabs.Add(go);
 		go.transform.position = new Vector3(x, y, -2);
 		go.AddComponent<Collider>();
 		go.AddComponent<tk2dSpriteAnimator>();
@@ -45,6 +48,7 @@ public static class Play
 	public static void Build()
 	{
 		Engine.LoadScene();
+		prefabs.Clear();
 		Application.platform = RuntimePlatform.Android;
 		Resources.Register("button_click", new AudioClip("button_click"));
 		string[] enemies = { "shixianggui", "guihuaxiang", "window", "wood", "chuzi", "zhanfu", "fate" };
@@ -124,11 +128,12 @@ public static class Play
 	// A new thing with the tag: a copy of the prefab that has it, else a blank thing.
 	static GameObject Thing(string tag, Vector3 at)
 	{
-		var prefab = new[] { "Enemy1", "Enemy2", "Enemy3", "Enemy4", "Enemy5", "Enemy6", "Enemy8", "Wolf", "Soul" }
-			.Select(n => (GameObject)Resources.Load(n)).FirstOrDefault(p => p.tag == tag);
-		var thing = prefab != null ? (GameObject)UnityEngine.Object.Instantiate(prefab, at, Quaternion.identity) : new GameObject(tag + "(Clone)") { tag = tag };
-		if (prefab == null)
+		var prefab = prefabs.FirstOrDefault(p => p.tag == tag);
+		GameObject thing;
+		if (prefab != null) thing = (GameObject)UnityEngine.Object.Instantiate(prefab, at, Quaternion.identity);
+		else
 		{
+			thing = new GameObject(tag + "(Clone)") { tag = tag };
 			thing.transform.position = at;
 			thing.AddComponent<Collider>();
 		}
