@@ -32,8 +32,9 @@ public class BackgroundMusicController : MonoBehaviour {
 
 	void Awake ()
 	{
-        // The first instance to wake keeps the role; any later copy destroys itself.
-        if (instance == null)
+        // The first instance to wake, or the one Instance already found, keeps the role; any later
+        // copy destroys itself.
+        if (instance == null || instance == this)
         {
             instance = this;
             DontDestroyOnLoad(gameObject);

@@ -38,9 +38,9 @@ public class EffectMusicController : MonoBehaviour {
 	{
         cameraTemp = GameObject.FindGameObjectWithTag("MainCamera");
 
-        // The first instance to wake keeps the role and loads the click clip; any later copy
-        // destroys itself before Setup runs.
-        if (instance == null)
+        // The first instance to wake, or the one Instance already found, keeps the role and loads
+        // the click clip; any later copy destroys itself before Setup runs.
+        if (instance == null || instance == this)
         {
             instance = this;
             DontDestroyOnLoad(gameObject);

@@ -384,5 +384,26 @@ public class GameTests
 		float volume = source.volume;
 		PlayerPrefsController.Instance.ChangeSoundEffectState();
 		Assert.Equal(0.5f - volume, source.volume);
+
+		// The scene's own controllers, read by another script before they wake, keep the role.
+		UnityEngine.Object.Destroy(effects.gameObject);
+		UnityEngine.Object.Destroy(BackgroundMusicController.Instance.gameObject);
+		Engine.Frame(0.02f);
+		var scene = new GameObject("AudioController");
+		scene.SetActive(false);
+		scene.AddComponent<ReadsAudio>();
+		var own = scene.AddComponent<EffectMusicController>();
+		var music = scene.AddComponent<BackgroundMusicController>();
+		scene.SetActive(true);
+		Play.Build();
+		Assert.Same(own, EffectMusicController.Instance);
+		Assert.Same(music, BackgroundMusicController.Instance);
+		own.PlayButtonAudio();
+		Assert.Equal("button_click", own.GetComponent<AudioSource>().lastPlayed.name);
+	}
+
+	class ReadsAudio : MonoBehaviour
+	{
+		void Awake() => _ = (EffectMusicController.Instance, BackgroundMusicController.Instance);
 	}
 }
