@@ -24,9 +24,8 @@ public class xuanzhuan : MonoBehaviour
     {
 		// Rotation is in degrees per second around Z, so the sprite spins while flying.
 		transform.Rotate(0,0,speed * Time.deltaTime);
-		// Translate uses local space, so the flight direction turns with the spin unless speed is
-		// zero.
-		transform.Translate(Vector3.right* Time.deltaTime* speed2);
+		// Translate in world space, so the weapon flies straight right whatever its spin.
+		transform.Translate(Vector3.right* Time.deltaTime* speed2, Space.World);
 		// Weapons only fly rightward off screen here; leaving at the left is not checked.
 		if (transform.position.x >6.5f) {
 			Destroy (this.gameObject);

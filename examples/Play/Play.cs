@@ -40,6 +40,7 @@ public static class Play
 	static void Weapon(string name, string tag)
 	{
 		var weapon = Prefab(name, tag, -2.11f).AddComponent<xuanzhuan>();
+		weapon.speed = 360;
 		weapon.speed2 = 6;
 		Clips(weapon);
 	}

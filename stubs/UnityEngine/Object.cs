@@ -122,15 +122,17 @@ namespace UnityEngine
 		public Transform GetChild(int index) => children[index];
 		public void Rotate(float x, float y, float z) => angle += z;
 
-		// In local space: a turn about z turns the direction.
-		public void Translate(Vector3 v)
+		// In local space, where a turn about z turns the direction, unless World is asked for.
+		public void Translate(Vector3 v, Space relativeTo = Space.Self)
 		{
-			double r = angle * Math.PI / 180;
+			double r = relativeTo == Space.World ? 0 : angle * Math.PI / 180;
 			position.x += (float)(v.x * Math.Cos(r) - v.y * Math.Sin(r));
 			position.y += (float)(v.x * Math.Sin(r) + v.y * Math.Cos(r));
 			position.z += v.z;
 		}
 	}
+
+	public enum Space { World, Self }
 
 	public class MonoBehaviour : Component
 	{
