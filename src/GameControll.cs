@@ -565,7 +565,7 @@ public class GameControll : MonoBehaviour {
 
 	/// <summary>
 	/// Wolf or Soul every 8 seconds while score is at most 100, then every 4 seconds. The score is
-	/// checked before each wait.
+	/// checked once before each spawn's wait.
 	/// </summary>
 	IEnumerator guaiwucreat(){
 		while (true)
@@ -573,7 +573,7 @@ public class GameControll : MonoBehaviour {
 			if (Score.gamescore<=100){
 				yield return new WaitForSeconds(8);
 			}
-			if (Score.gamescore>100){
+			else if (Score.gamescore>100){
 				yield return new WaitForSeconds(4);
 			}
 			ranguaiwu();                             //随机生成狼和怪魂

@@ -154,8 +154,8 @@ public class GameTests
 		Assert.Equal(2, InPlay(g => g.name.StartsWith("Enemy")));
 		Assert.Equal(0, InPlay(g => g.tag == "wolf" || g.tag == "youling"));
 
-		// Above 100 points the wolves and souls come every 4 s: at 12 (the 8 s wait, then a 4 s one,
-		// as the score is checked before each) and at 16, when the first is still in play.
+		// Above 100 points the wolves and souls come every 4 s once the 8 s wait under way ends: at
+		// 8, 12 and 16, by when the one from 8 has gone past x -8.9.
 		Score.gamescore = 101;
 		Run("wait 8.9");
 		Assert.Equal(2, InPlay(g => g.tag == "wolf" || g.tag == "youling"));
