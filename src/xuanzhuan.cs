@@ -37,10 +37,11 @@ public class xuanzhuan : MonoBehaviour
 			Destroy (other.gameObject);
 			EffectMusicController.Instance.Play(wolfM);
 			// Zeroing both speeds freezes the weapon so the death animation plays in place before
-			// the 0.3 second delayed destroy.
+			// the 0.3 second delayed destroy; with its collider off it meets nothing more.
 			death.Play ("death");
 			speed = 0;
 			speed2 = 0;
+			collider.enabled = false;
 			Score.gamescore += 20;
 			Destroy(this.gameObject,0.3f);
 		}
@@ -50,6 +51,7 @@ public class xuanzhuan : MonoBehaviour
 			death.Play ("death");
 			speed = 0;
 			speed2 = 0;
+			collider.enabled = false;
 			Score.gamescore += 20;
 			Destroy(this.gameObject,0.3f);
 		}
@@ -59,6 +61,7 @@ public class xuanzhuan : MonoBehaviour
 			death.Play ("death");
 			speed = 0;
 			speed2 = 0;
+			collider.enabled = false;
 			Score.gamescore += 20;
 			Destroy(this.gameObject,0.3f);
 		}
@@ -68,6 +71,7 @@ public class xuanzhuan : MonoBehaviour
 			death.Play ("death");
 			speed = 0;
 			speed2 = 0;
+			collider.enabled = false;
 			Score.gamescore += 20;
 			Destroy(this.gameObject,0.3f);
 		}

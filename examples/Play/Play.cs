@@ -142,9 +142,10 @@ public static class Play
 		return thing;
 	}
 
-	// The host's physics: a contact told to both sides.
+	// The host's physics: a contact told to both sides, unless a collider is off.
 	static void Contact(GameObject a, GameObject b)
 	{
+		if (!a.GetComponent<Collider>().enabled || !b.GetComponent<Collider>().enabled) return;
 		bool platform = a.tag == "window" || a.tag == "wood" || b.tag == "window" || b.tag == "wood";
 		foreach (var (self, other) in new[] { (a, b), (b, a) })
 			if (platform)

@@ -96,6 +96,7 @@ namespace UnityEngine
 		public string tag => gameObject.tag;
 		public Camera camera => GetComponent<Camera>();
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();
+		public Collider collider => GetComponent<Collider>();
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
 		public Component GetComponent(string type) => gameObject.GetComponent(type);
 
@@ -181,7 +182,10 @@ namespace UnityEngine
 	}
 
 	public class Camera : Component { }
-	public class Collider : Component { }
+	public class Collider : Component
+	{
+		public bool enabled = true;
+	}
 
 	public class Rigidbody : Component
 	{
