@@ -46,8 +46,8 @@ public class EnemyCreat : MonoBehaviour {
 	//动态生成怪物，随机产生
 	void randomcreat() {
 		// The upper bound is exclusive, so cases 0 to 2 cover every result.
-		int whgiastou = Random.Range (0,3);		//随机产生0~2之间的整数
-		switch(whgiastou)
+		int enemy = Random.Range (0,3);		//随机产生0~2之间的整数
+		switch(enemy)
 		{
 		case 0:
 			GameObject obj1 = Resources.Load("Enemy1") as GameObject; 

@@ -585,8 +585,8 @@ public class GameControll : MonoBehaviour {
 	//动态生成怪物，随机产生
 	void randomcreat() {
 		// The upper bound is exclusive, so the results are 0 to 6. Case 6 loads the Enemy8 prefab.
-		int whgiastou = Random.Range (0,7);		//随机产生0~6之间的整数
-		switch(whgiastou)
+		int enemy = Random.Range (0,7);		//随机产生0~6之间的整数
+		switch(enemy)
 		{
 		case 0:
 			GameObject obj1 = Resources.Load("Enemy1") as GameObject; 
@@ -620,8 +620,8 @@ public class GameControll : MonoBehaviour {
 	}
 	
 	void ranguaiwu() {
-		int whgiastou = Random.Range (0,2);		//随机产生0~1之间的整数
-		switch(whgiastou)
+		int enemy = Random.Range (0,2);		//随机产生0~1之间的整数
+		switch(enemy)
 		{
 		case 0:
 			GameObject obj1 = Resources.Load("Wolf") as GameObject; 

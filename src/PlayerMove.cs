@@ -82,8 +82,8 @@ public class PlayerMove : MonoBehaviour {
             if (!GameControll.ispause && PlayCollider.feidaonumber>=1)
             {
                 EffectMusicController.Instance.Play(sheji);
-                GameObject thaweek = Resources.Load("Knife") as GameObject;
-                Instantiate(thaweek, transform.position, Quaternion.identity);
+                GameObject weapon = Resources.Load("Knife") as GameObject;
+                Instantiate(weapon, transform.position, Quaternion.identity);
                 PlayCollider.feidaonumber--;
             }           
         }
@@ -92,8 +92,8 @@ public class PlayerMove : MonoBehaviour {
             if (!GameControll.ispause && PlayCollider.shizijianumber>=1)
             {
                 EffectMusicController.Instance.Play(sheji);
-                GameObject thaweek = Resources.Load("shizijia") as GameObject;
-                Instantiate(thaweek, transform.position, Quaternion.identity);
+                GameObject weapon = Resources.Load("shizijia") as GameObject;
+                Instantiate(weapon, transform.position, Quaternion.identity);
                 PlayCollider.shizijianumber--;
             }
         }//shizijian
@@ -102,8 +102,8 @@ public class PlayerMove : MonoBehaviour {
             if (!GameControll.ispause && PlayCollider.chuizinumber>=1)
             {
                 EffectMusicController.Instance.Play(sheji);
-                GameObject thaweek = Resources.Load("chuizi") as GameObject;
-                Instantiate(thaweek, transform.position, Quaternion.identity);
+                GameObject weapon = Resources.Load("chuizi") as GameObject;
+                Instantiate(weapon, transform.position, Quaternion.identity);
                 PlayCollider.chuizinumber--;
             }
         }//chuizi
@@ -112,8 +112,8 @@ public class PlayerMove : MonoBehaviour {
             if (!GameControll.ispause && PlayCollider.futounumber>=1)
             {
                 EffectMusicController.Instance.Play(sheji);
-                GameObject thaweek = Resources.Load("futou") as GameObject;
-                Instantiate(thaweek, transform.position, Quaternion.identity);
+                GameObject weapon = Resources.Load("futou") as GameObject;
+                Instantiate(weapon, transform.position, Quaternion.identity);
                 PlayCollider.futounumber--;
             }
         }//futou
