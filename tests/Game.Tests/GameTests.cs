@@ -49,7 +49,7 @@ public class GameTests
 	static string LastSound => EffectMusicController.Instance.GetComponent<AudioSource>().lastPlayed.name;
 
 	[Fact]
-	public void J1_StartBackgroundsCrossFade()
+	public void StartBackgroundsCrossFade()
 	{
 		Fresh();
 		var bg2 = Go("Startbg2").GetComponent<tk2dSprite>();
@@ -63,7 +63,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J2_StartShowsHelpThenPlay()
+	public void StartShowsHelpThenPlay()
 	{
 		Fresh();
 		Run("Startbutton");
@@ -79,7 +79,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J3_SkipHelpIsSavedAndUsed()
+	public void SkipHelpIsSavedAndUsed()
 	{
 		Fresh();
 		Run("butishi");
@@ -95,7 +95,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J4_HelpPanelAndBack()
+	public void HelpPanelAndBack()
 	{
 		Fresh();
 		Run("Helpbutton");
@@ -107,7 +107,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J5_SoundIsSavedForTheNextRun()
+	public void SoundIsSavedForTheNextRun()
 	{
 		Playing();
 		Assert.Equal(0, AudioListener.volume);
@@ -125,7 +125,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J6_PauseAndContinueOnlyInPlay()
+	public void PauseAndContinueOnlyInPlay()
 	{
 		Fresh();
 		Run("pause");
@@ -141,7 +141,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J7_SpawningRunsOnScaledTime()
+	public void SpawningRunsOnScaledTime()
 	{
 		Playing();
 		Run("wait 2.1");
@@ -162,7 +162,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J8_EnemiesMoveLeftAndGo()
+	public void EnemiesMoveLeftAndGo()
 	{
 		Playing();
 		var enemy = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Enemy1"), new Vector3(0, 0, -2), Quaternion.identity);
@@ -183,7 +183,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J9_WeaponButtonsThrowAndSpendStock()
+	public void WeaponButtonsThrowAndSpendStock()
 	{
 		Playing();
 		foreach (var (button, prefab) in new[] { ("feidaobutton", "Knife"), ("shizijiabutton", "shizijia"), ("chuizibutton", "chuizi"), ("futouobutton", "futou") })
@@ -198,7 +198,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J10_ThrownWeaponKillsOnlyItsMonster()
+	public void ThrownWeaponKillsOnlyItsMonster()
 	{
 		foreach (var (button, monster, other) in new[] { ("feidaobutton", "youling", "wolf"), ("shizijiabutton", "wolf", "shixianggui"),
 			("chuizibutton", "guihuaxiang", "youling"), ("futouobutton", "shixianggui", "guihuaxiang") })
@@ -224,7 +224,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J11_JumpLandAndPlatforms()
+	public void JumpLandAndPlatforms()
 	{
 		Playing();
 		Run("jumpbutton");
@@ -254,7 +254,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J12_ContactsScoreStockAndLives()
+	public void ContactsScoreStockAndLives()
 	{
 		Playing();
 		Run("touch chuzi", "touch zhanfu", "touch shizijia", "touch feidao");
@@ -277,7 +277,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J13_ScoreTextsAndBestSurvive()
+	public void ScoreTextsAndBestSurvive()
 	{
 		Playing();
 		Run("touch fate", "touch chuzi");
@@ -289,7 +289,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J14_GameOverAndRestart()
+	public void GameOverAndRestart()
 	{
 		Playing();
 		Run("wait 2.1", "touch wolf", "touch wolf", "touch wolf", "wait 1");
@@ -312,7 +312,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J15_FeedbackAndShare()
+	public void FeedbackAndShare()
 	{
 		Playing();
 		Run("touch wolf", "touch wolf", "touch wolf");
@@ -325,7 +325,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J16_BackKeyQuitsOnAndroid()
+	public void BackKeyQuitsOnAndroid()
 	{
 		Fresh();
 		Application.platform = RuntimePlatform.LinuxPlayer;
@@ -341,7 +341,7 @@ public class GameTests
 	static string Saved => string.Join(" ", Keys.Select(PlayerPrefs.GetInt));
 
 	[Fact]
-	public void J17_SettingsToggleSaveAndSetVolumes()
+	public void SettingsToggleSaveAndSetVolumes()
 	{
 		Fresh();
 		ForgetSettings();
@@ -366,7 +366,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J18_EffectsOneInstanceAtTheCamera()
+	public void EffectsOneInstanceAtTheCamera()
 	{
 		Fresh();
 		var effects = EffectMusicController.Instance;
