@@ -214,11 +214,10 @@ public class GameTests
 			Assert.Equal(1, InPlay(other));
 			Assert.Equal(0, InPlay(g => g.GetComponent<xuanzhuan>() != null));
 		}
-		// Spinning, it still flies straight right and goes past x 6.5.
+		// Spinning, as the example's weapons do, it still flies straight right and goes past x 6.5.
 		Playing();
 		Run("feidaobutton");
 		Assert.True(At("Knife(Clone)").x > -2.11f);
-		Go("Knife(Clone)").GetComponent<xuanzhuan>().speed = 360;
 		Run("wait 1.5");
 		Assert.Equal(0, InPlay("feidaoF"));
 	}
